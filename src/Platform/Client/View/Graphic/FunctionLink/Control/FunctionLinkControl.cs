@@ -35,7 +35,7 @@ namespace Welbetor.IA.iPCS.Platform.View.Graphic.FunctionLink.Control
         public GraphicFileCommandSourceCollection GraphicFileCommandSources { get; private set; }
 
         /// <summary>
-        /// Gets the page's Function Link command sources, then the functions linked to the graphic file.
+        /// Gets the page's Function Link command sources, then the collection of the functions linked to the graphic file, as one item.
         /// </summary>
         /// <param name="graphicPage">Graphic file.</param>
         /// <returns>The command sources.</returns>
