@@ -19,8 +19,8 @@ namespace Welbetor.IA.iPCS.Platform.View.Graphic.FunctionLink.Module.Runtime
             base.Load();
             if (this.parentWorkItem != null)
             {
-                var wotlist = this.parentWorkItem.WorkItems.AddNew<FunctionLinkRuntimeWorkItem>();
-                wotlist.Activate();
+                var runtimeWorkItem = this.parentWorkItem.WorkItems.AddNew<FunctionLinkRuntimeWorkItem>();
+                runtimeWorkItem.Activate();
             }
         }
 
