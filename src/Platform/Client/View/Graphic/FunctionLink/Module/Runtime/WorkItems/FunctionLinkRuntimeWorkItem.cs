@@ -172,9 +172,7 @@ namespace Welbetor.IA.iPCS.Platform.View.Graphic.FunctionLink.Module.Runtime.Wor
                 }
             }
 
-            GraphicFileCommandSourceCollection oGraphicFileCollection = foundItem as GraphicFileCommandSourceCollection;
-
-            return oGraphicFileCollection;
+            return foundItem as GraphicFileCommandSourceCollection;
         }
 
         /// <summary>
